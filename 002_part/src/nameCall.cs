@@ -29,12 +29,11 @@ public class nameCall : MonoBehaviour
             keyboard = TouchScreenKeyboard.Open(inputText);
         }
 
+        // Saves every OnGUI call once the keyboard is open, so an untouched placeholder is never stored as the name.
         if (keyboard != null) {
             inputText = keyboard.text;
+            PlayerPrefs.SetString("playerName", inputText);
         }
-
-        // Saves every OnGUI call, so an untouched placeholder is also stored as the name.
-        PlayerPrefs.SetString("playerName", inputText);
     }
 
     public virtual void Main()
