@@ -19,8 +19,8 @@ public class TransformResolutions : MonoBehaviour
 
     public virtual void FindingRatio()
     {
-        x = Screen.width + 0f;
-        y = Screen.height + 0f;
+        x = Screen.width;
+        y = Screen.height;
         theRatio = x / y;
     }
 
@@ -28,10 +28,9 @@ public class TransformResolutions : MonoBehaviour
     {
         // Only x is replaced; y and z keep their scene values. Example: offset 2, 16:9 screen
         // (ratio 1.78), marginFactor 5 gives x = 1.1.
-        float a = (offset - theRatio) * marginFactor;
-        Vector3 b = gameObject.transform.position;
-        b.x = a;
-        gameObject.transform.position = b;
+        Vector3 position = gameObject.transform.position;
+        position.x = (offset - theRatio) * marginFactor;
+        gameObject.transform.position = position;
     }
 
     public virtual void Main()
