@@ -5,7 +5,7 @@ public class playerCarGiveName : MonoBehaviour {
 	
 	public string playerNamed;
 	
-	Racer_Register RaceMan;
+	Racer_Register racerRegister;
 	
 
 	
@@ -13,12 +13,12 @@ public class playerCarGiveName : MonoBehaviour {
 	void Awake () {
 		
 		// Requires a Racer_Register on the same GameObject; without it the name assignment throws.
-		RaceMan = GetComponent<RacingGameKit.Racer_Register> ();
+		racerRegister = GetComponent<RacingGameKit.Racer_Register> ();
 		
 		// An unset key yields an empty name.
 		playerNamed = PlayerPrefs.GetString("playerName");
 
-		RaceMan.RacerName = playerNamed;
+		racerRegister.RacerName = playerNamed;
 	}
 	
 	// Update is called once per frame
